@@ -1550,9 +1550,8 @@ namespace Terminal
                     ipPort = dlg.IpPort;
                     SaveToRegistry("IpPort", ipPort);
                     udpPort = dlg.UdpPort;
-                    // Written under "UDPPort", while the constructor reads "UdpPort". Windows
-                    // registry value names ignore case, so both reach the same value.
-                    SaveToRegistry("UDPPort", udpPort);
+                    // Written under the name the constructor reads, "UdpPort".
+                    SaveToRegistry("UdpPort", udpPort);
 
                     portname = dlg.PortName;
                     SaveToRegistry("ComPort", portname);
