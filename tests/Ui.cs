@@ -62,6 +62,15 @@ namespace Terminal.Tests
             if (error != null) throw new Exception(error.Message, error);
         }
 
+        /// <summary>Starts the main window as Program.Main does, without its message loop.</summary>
+        public static MainForm Start()
+        {
+            MainForm form = new MainForm();
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
         public static T Get<T>(object owner, string field)
         {
             return (T)owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
@@ -85,9 +94,15 @@ namespace Terminal.Tests
             return e;
         }
 
-        public static void Type(Control control, string text)
+        /// <summary>
+        /// Types into a text box: each key is raised through OnKeyPress, and a printable key
+        /// that no handler took lands in the box, as a real key does after its KeyPress.
+        /// </summary>
+        public static void Type(TextBoxBase box, string text)
         {
-            foreach (char c in text) Key(control, c);
+            foreach (char c in text)
+                if (!Key(box, c).Handled && c >= ' ')
+                    box.AppendText(c.ToString());
         }
 
         public static void MouseDown(Control control)

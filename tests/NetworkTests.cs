@@ -1,0 +1,63 @@
+using System.Windows.Forms;
+using Xunit;
+
+namespace Terminal.Tests
+{
+    public class NetworkTests
+    {
+        [Fact]
+        public void TcpClientConnectsSendsReceivesAndEndsWhenThePeerCloses()
+        {
+            using (TcpPeer peer = new TcpPeer())
+                Ui.Run(() =>
+                {
+                    MainForm form = Ui.Start();
+                    Ui.Get<ToolStripButton>(form, "tsbOpen").PerformClick();
+                    Assert.True(Ui.WaitFor(() => peer.Connected));
+                    Assert.False(Ui.Get<ToolStripButton>(form, "tsbOpen").Enabled);
+
+                    Ui.Type(Ui.Get<TextBox>(form, "textBoxSendLine"), "hi\r");
+                    Assert.True(Ui.WaitFor(() => peer.Received == "hi\r\n"), peer.Received);
+
+                    RichTextBox rt = Ui.Get<RichTextBox>(form, "rt");
+                    peer.Send("pong\r\n");
+                    Assert.True(Ui.WaitFor(() => rt.Text.Contains("pong")), rt.Text);
+
+                    peer.Hangup();
+                    Ui.Pump(300);
+                    Ui.Get<ToolStripButton>(form, "tsbClose").PerformClick();
+                    Assert.True(Ui.Get<ToolStripButton>(form, "tsbOpen").Enabled);
+                }, "CommunicationMode", 1, "IpAddress", "127.0.0.1", "IpPort", peer.Port);
+        }
+
+        [Fact]
+        public void TcpOpenWithNobodyListeningShowsTheErrorAndKeepsOpenEnabled()
+        {
+            int port;
+            using (TcpPeer closed = new TcpPeer()) port = closed.Port;
+            Ui.Run(() =>
+            {
+                MainForm form = Ui.Start();
+                Ui.Get<ToolStripButton>(form, "tsbOpen").PerformClick();
+                Assert.Contains("refused", Ui.Get<RichTextBox>(form, "rt").Text.ToLower());
+                Assert.True(Ui.Get<ToolStripButton>(form, "tsbOpen").Enabled);
+            }, "CommunicationMode", 1, "IpAddress", "127.0.0.1", "IpPort", port);
+        }
+
+        [Fact]
+        public void UdpSendsDatagramsAndShowsTheAnswers()
+        {
+            using (UdpPeer peer = new UdpPeer())
+                Ui.Run(() =>
+                {
+                    MainForm form = Ui.Start();
+                    Ui.Type(Ui.Get<TextBox>(form, "textBoxSendLine"), "ask\r");
+                    Assert.True(Ui.WaitFor(() => peer.Received == "ask\r\n"), peer.Received + Ui.Get<RichTextBox>(form, "rt").Text);
+
+                    peer.Send("answer");
+                    RichTextBox rt = Ui.Get<RichTextBox>(form, "rt");
+                    Assert.True(Ui.WaitFor(() => rt.Text.Contains("answer")), rt.Text);
+                }, "CommunicationMode", 2, "UdpAddress", "127.0.0.1", "UdpPort", peer.Port, "SendMode", 1);
+        }
+    }
+}

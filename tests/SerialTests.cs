@@ -1,0 +1,49 @@
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Terminal.Tests
+{
+    public class SerialTests
+    {
+        [Fact]
+        public void SerialPortSendsTypedTextAndShowsDeviceLinesInTheRxColour()
+        {
+            using (SerialPeer device = new SerialPeer("COM1"))
+                Ui.Run(() =>
+                {
+                    MainForm form = Ui.Start();
+                    ToolStripButton open = Ui.Get<ToolStripButton>(form, "tsbOpen");
+                    open.PerformClick();
+                    Assert.False(open.Enabled);
+
+                    RichTextBox rt = Ui.Get<RichTextBox>(form, "rt");
+                    Ui.Type(rt, "ab");
+                    Assert.True(Ui.WaitFor(() => device.Received == "ab"), device.Received);
+
+                    device.Send("hello\r");
+                    Assert.True(Ui.WaitFor(() => rt.Text.Contains("hello")), rt.Text);
+                    rt.Select(rt.Text.IndexOf("hello"), 5);
+                    Assert.Equal(Color.Red.ToArgb(), rt.SelectionColor.ToArgb());
+
+                    Ui.Get<ToolStripButton>(form, "tsbClose").PerformClick();
+                    Assert.True(open.Enabled);
+                }, "RxColor", Color.Red.ToArgb());
+        }
+
+        [Fact]
+        public void SerialOpenWithNoDeviceShowsTheErrorAndKeepsOpenEnabled()
+        {
+            Directory.CreateDirectory(SerialPeer.Folder);
+            Directory.SetCurrentDirectory(SerialPeer.Folder);
+            Ui.Run(() =>
+            {
+                MainForm form = Ui.Start();
+                Ui.Get<ToolStripButton>(form, "tsbOpen").PerformClick();
+                Assert.Contains("COM9", Ui.Get<RichTextBox>(form, "rt").Text);
+                Assert.True(Ui.Get<ToolStripButton>(form, "tsbOpen").Enabled);
+            }, "ComPort", "COM9");
+        }
+    }
+}
