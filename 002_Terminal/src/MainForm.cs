@@ -369,8 +369,9 @@ namespace Terminal
         private void SaveToRegistry(string key, object value)
         {
             // All settings are stored as REG_SZ strings, including numbers and booleans, which the
-            // loaders convert back.
-            Registry.SetValue(KeyLastUsed, key, value, RegistryValueKind.String);
+            // loaders convert back. The text is made here, as Mono's registry takes only strings
+            // for RegistryValueKind.String.
+            Registry.SetValue(KeyLastUsed, key, value.ToString(), RegistryValueKind.String);
         }
 
 
