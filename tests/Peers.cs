@@ -133,6 +133,8 @@ namespace Terminal.Tests
         {
             Directory.CreateDirectory(Folder);
             Directory.SetCurrentDirectory(Folder);
+            File.Delete(Path.Combine(Folder, name));
+            File.Delete(Path.Combine(Folder, name + ".peer"));
             string script = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/serial-device.sh"));
             socat = Process.Start(new ProcessStartInfo("sh", script + " " + name) { UseShellExecute = false, WorkingDirectory = Folder });
             string link = Path.Combine(Folder, name + ".peer");
@@ -160,7 +162,8 @@ namespace Terminal.Tests
 
         public override void Dispose()
         {
-            try { socat.Kill(); } catch (Exception) { }
+            // SIGTERM, on which socat removes its links.
+            Process.Start("kill", socat.Id.ToString()).WaitForExit();
             socat.WaitForExit(5000);
         }
     }

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -19,6 +21,8 @@ namespace Terminal.Tests
     {
         public const string RegistryKey = @"HKEY_CURRENT_USER\Software\Lorrevio\Terminal7";
         static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+        static readonly List<System.Windows.Forms.Timer> timers = new List<System.Windows.Forms.Timer>();
+        static readonly CultureInfo culture = new CultureInfo("en-US");
 
         static Ui()
         {
@@ -41,6 +45,8 @@ namespace Terminal.Tests
                 {
                     try
                     {
+                        Thread.CurrentThread.CurrentUICulture = culture;
+                        Thread.CurrentThread.CurrentCulture = culture;
                         Registry.CurrentUser.DeleteSubKeyTree(@"Software\Lorrevio\Terminal7", false);
                         string histories = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Terminal7");
                         if (Directory.Exists(histories)) Directory.Delete(histories, true);
@@ -51,6 +57,8 @@ namespace Terminal.Tests
                     catch (Exception ex) { error = ex; }
                     finally
                     {
+                        foreach (System.Windows.Forms.Timer t in timers) t.Dispose();
+                        timers.Clear();
                         foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Close();
                         Application.DoEvents();
                     }
@@ -73,7 +81,26 @@ namespace Terminal.Tests
 
         public static T Get<T>(object owner, string field)
         {
-            return (T)owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+            for (Type t = owner.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+                if (f != null) return (T)f.GetValue(owner);
+            }
+            throw new MissingFieldException(owner.GetType().Name, field);
+        }
+
+        /// <summary>The common dialog (file, colour) that Mono shows in this form.</summary>
+        public static CommonDialog Dialog(Form form)
+        {
+            return Get<CommonDialog>(form, "owner");
+        }
+
+        /// <summary>Types the file name into Mono's file dialog and clicks Open / Save.</summary>
+        public static void ChooseFile(Form form, string path)
+        {
+            CommonDialog dialog = Dialog(form);
+            Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
+            Get<Button>(dialog, "openSaveButton").PerformClick();
         }
 
         /// <summary>Calls a non-public method, such as a control's OnKeyPress.</summary>
@@ -136,6 +163,7 @@ namespace Terminal.Tests
         {
             bool answered = false;
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timers.Add(timer);
             timer.Tick += (s, e) =>
             {
                 Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && !known.Contains(f));
