@@ -13,7 +13,7 @@ namespace Terminal.Tests
                 {
                     MainForm form = Ui.Start();
                     Ui.Get<ToolStripButton>(form, "tsbOpen").PerformClick();
-                    Assert.True(Ui.WaitFor(() => peer.Connected));
+                    Assert.True(Ui.WaitFor(() => peer.Connections == 1));
                     Assert.False(Ui.Get<ToolStripButton>(form, "tsbOpen").Enabled);
 
                     Ui.Type(Ui.Get<TextBox>(form, "textBoxSendLine"), "hi\r");

@@ -41,10 +41,15 @@ namespace Terminal.Tests
             {
                 try
                 {
-                    client = listener.AcceptSocket();
-                    byte[] buffer = new byte[4096];
-                    int n;
-                    while ((n = client.Receive(buffer)) > 0) Collect(buffer, n);
+                    while (true)
+                    {
+                        client = listener.AcceptSocket();
+                        Connections++;
+                        byte[] buffer = new byte[4096];
+                        int n;
+                        while ((n = client.Receive(buffer)) > 0) Collect(buffer, n);
+                        Closed++;
+                    }
                 }
                 catch (Exception) { }
             }) { IsBackground = true }.Start();
@@ -55,10 +60,8 @@ namespace Terminal.Tests
             get { return ((IPEndPoint)listener.LocalEndpoint).Port; }
         }
 
-        public bool Connected
-        {
-            get { return client != null; }
-        }
+        /// <summary>How many connections the program opened, and how many it closed.</summary>
+        public volatile int Connections, Closed;
 
         public override void Send(string text)
         {

@@ -21,6 +21,8 @@ namespace Terminal.Tests
                     RichTextBox rt = Ui.Get<RichTextBox>(form, "rt");
                     Ui.Type(rt, "ab");
                     Assert.True(Ui.WaitFor(() => device.Received == "ab"), device.Received);
+                    Ui.Type(Ui.Get<TextBox>(form, "textBoxSendLine"), "cd\r");
+                    Assert.True(Ui.WaitFor(() => device.Received == "abcd\r\n"), device.Received);
 
                     device.Send("hello\r");
                     Assert.True(Ui.WaitFor(() => rt.Text.Contains("hello")), rt.Text);

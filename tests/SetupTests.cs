@@ -101,6 +101,23 @@ namespace Terminal.Tests
         }
 
         [Fact]
+        public void DeviceManagerAndNetworkConnectionsDoNothingOffWindows()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = Ui.Start();
+                Assert.True(Setup(form, dlg =>
+                {
+                    Ui.Get<Button>(dlg, "buttonDeviceManager").PerformClick();
+                    Ui.Get<TabControl>(dlg, "tabControlCommunicationMode").SelectedIndex = 1;
+                    Ui.Get<Button>(dlg, "buttonNetworkDevices").PerformClick();
+                    Assert.True(dlg.Visible);
+                    Ui.Get<Button>(dlg, "btnCancel").PerformClick();
+                })());
+            });
+        }
+
+        [Fact]
         public void UpdateListsTheComPortsByNumberAndOpenUsesTheChosenOne()
         {
             using (SerialPeer com10 = new SerialPeer("COM10"))

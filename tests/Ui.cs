@@ -193,6 +193,11 @@ namespace Terminal.Tests
             return Get<string>(box, "msgbox_text");
         }
 
+        public static void Set(string name, object value)
+        {
+            Registry.SetValue(RegistryKey, name, value.ToString());
+        }
+
         public static string Setting(string name)
         {
             return (string)Registry.GetValue(RegistryKey, name, null);
