@@ -176,10 +176,10 @@ namespace Terminal
             appendLinefeedAtTransmitt = Convert.ToBoolean(LoadFromRegistry("AppendLinefeedAtTransmitt", "true"));
             appendLinefeedAtReceive = Convert.ToBoolean(LoadFromRegistry("AppendLinefeedAtReceive", "false"));
 
-            txColor = Color.FromArgb(LoadFromRegistry("TxColor", 0));
-            // Colours are stored as ARGB ints. A stored value of 0 gives a fully transparent
-            // black.
-            rxColor = Color.FromArgb(LoadFromRegistry("RxColor", 45232)); 
+            // Colours are stored as ARGB ints. They are made opaque, since the defaults 0 (black)
+            // and 45232 (teal) carry no alpha and would otherwise draw invisible text.
+            txColor = Color.FromArgb(255, Color.FromArgb(LoadFromRegistry("TxColor", 0)));
+            rxColor = Color.FromArgb(255, Color.FromArgb(LoadFromRegistry("RxColor", 45232))); 
             showTimeStamps = Convert.ToBoolean(LoadFromRegistry("ShowTimeStamps", "false"));
 
             lineDelay = LoadFromRegistry("LineDelay", 0);
