@@ -27,11 +27,11 @@ namespace Terminal.Tests
                     device.Send("hello\r");
                     Assert.True(Ui.WaitFor(() => rt.Text.Contains("hello")), rt.Text);
                     rt.Select(rt.Text.IndexOf("hello"), 5);
-                    Assert.Equal(Color.Red.ToArgb(), rt.SelectionColor.ToArgb());
+                    Assert.Equal(Color.FromArgb(0, 176, 176).ToArgb(), rt.SelectionColor.ToArgb());
 
                     Ui.Get<ToolStripButton>(form, "tsbClose").PerformClick();
                     Assert.True(open.Enabled);
-                }, "RxColor", Color.Red.ToArgb());
+                });
         }
 
         [Fact]
