@@ -1,3 +1,6 @@
+using System;
+using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -42,6 +45,15 @@ namespace Terminal.Tests
                 Assert.Contains("refused", Ui.Get<RichTextBox>(form, "rt").Text.ToLower());
                 Assert.True(Ui.Get<ToolStripButton>(form, "tsbOpen").Enabled);
             }, "CommunicationMode", 1, "IpAddress", "127.0.0.1", "IpPort", port);
+        }
+
+        [Fact]
+        public void ArpTableReadsTheMachinesIPv4Entries()
+        {
+            string[] expected = File.ReadAllLines("/proc/net/arp").Skip(1)
+                .Select(l => l.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)[0]).ToArray();
+            ArpEntry[] entries = new ArpTable().ReadArpTable();
+            Assert.Equal(expected, (entries ?? new ArpEntry[0]).Select(e => e.IPAddress.ToString()));
         }
 
         [Fact]
