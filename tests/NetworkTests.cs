@@ -53,7 +53,7 @@ namespace Terminal.Tests
             string[] expected = File.ReadAllLines("/proc/net/arp").Skip(1)
                 .Select(l => l.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)[0]).ToArray();
             ArpEntry[] entries = new ArpTable().ReadArpTable();
-            Assert.Equal(expected, (entries ?? new ArpEntry[0]).Select(e => e.IPAddress.ToString()));
+            Assert.Equal(expected, entries.Select(e => e.IPAddress.ToString()));
         }
 
         [Fact]

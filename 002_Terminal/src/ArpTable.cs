@@ -26,6 +26,7 @@ namespace Terminal
     {
         const int NO_ERROR = 0;
         const int ERROR_INSUFFICIENT_BUFFER = 122;
+        const int ERROR_NO_DATA = 232;
 
         [StructLayout(LayoutKind.Sequential)]
         internal struct MIB_IPNETROW
@@ -55,7 +56,8 @@ namespace Terminal
             int result = GetIpNetTable(IntPtr.Zero, ref size, false);
             if (result != ERROR_INSUFFICIENT_BUFFER)
             {
-                return result == NO_ERROR ? new ArpEntry[0] : null;
+                // An empty table answers ERROR_NO_DATA.
+                return result == NO_ERROR || result == ERROR_NO_DATA ? new ArpEntry[0] : null;
             }
 
             IntPtr buffer = Marshal.AllocHGlobal(size);
