@@ -8,6 +8,20 @@ namespace Terminal.Tests
 {
     public class NetworkTests
     {
+        /// <summary>The peer sends 20 short lines back to back: each shows once and in order.</summary>
+        static void BurstShowsAsSent(Peer peer, RichTextBox rt)
+        {
+            string burst = "";
+            for (int i = 1; i <= 20; i++)
+            {
+                peer.Send("line" + i + "\r\n");
+                burst += "line" + i + "\n";
+            }
+            Assert.True(Ui.WaitFor(() => rt.Text.Contains("line20")), rt.Text);
+            Ui.Pump(300);
+            Assert.EndsWith(burst, rt.Text.Replace("\r", ""));
+        }
+
         [Fact]
         public void TcpClientConnectsSendsReceivesAndEndsWhenThePeerCloses()
         {
@@ -25,6 +39,7 @@ namespace Terminal.Tests
                     RichTextBox rt = Ui.Get<RichTextBox>(form, "rt");
                     peer.Send("pong\r\n");
                     Assert.True(Ui.WaitFor(() => rt.Text.Contains("pong")), rt.Text);
+                    BurstShowsAsSent(peer, rt);
 
                     peer.Hangup();
                     Ui.Pump(300);
@@ -69,6 +84,7 @@ namespace Terminal.Tests
                     peer.Send("answer");
                     RichTextBox rt = Ui.Get<RichTextBox>(form, "rt");
                     Assert.True(Ui.WaitFor(() => rt.Text.Contains("answer")), rt.Text);
+                    BurstShowsAsSent(peer, rt);
                 }, "CommunicationMode", 2, "UdpAddress", "127.0.0.1", "UdpPort", peer.Port, "SendMode", 1);
         }
     }

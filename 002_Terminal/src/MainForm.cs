@@ -775,6 +775,14 @@ namespace Terminal
                     // frame, with binary bytes kept as they are.
                     Decoder d = Encoding.GetEncoding(28591).GetDecoder();
                     d.GetChars(m_DataBuffer, 0, charLen, chars, 0);
+
+                    // Waits, as sp_DataReceived does, until NewChars has shown the previous frame
+                    // and reset rxFrame to "". Leaves if the connection is closed while waiting.
+                    while (rxFrame != null && rxFrame.Length != 0)
+                    {
+                        if (ipPortOpen == false)
+                            return;
+                    }
                     rxFrame = new string(chars);
 
                     // The branch where no invoke is needed still goes through Invoke so NewChars
@@ -792,8 +800,9 @@ namespace Terminal
                         }));
                     }
 
-                    // Re-arms the next asynchronous receive only after this frame is handed off,
-                    // so at most one BeginReceive uses the shared m_DataBuffer at a time.
+                    // Re-arms the next asynchronous receive once this frame is copied out of
+                    // m_DataBuffer and queued for NewChars. The next frame waits above until this
+                    // one is shown, and at most one BeginReceive uses m_DataBuffer at a time.
                     WaitForDataTcp();
                 }
                 catch (Exception ex)
@@ -826,6 +835,11 @@ namespace Terminal
                     char[] chars = new char[charLen];
                     Decoder d = Encoding.GetEncoding(28591).GetDecoder();
                     d.GetChars(m_DataBuffer, 0, charLen, chars, 0);
+                    while (rxFrame != null && rxFrame.Length != 0)
+                    {
+                        if (udpPortOpen == false)
+                            return;
+                    }
                     rxFrame = new string(chars);
 
                     if (InvokeRequired == false)
@@ -908,7 +922,8 @@ namespace Terminal
             Application.DoEvents();
 
             received = true;
-            // Resetting to "" is the signal that releases the waiting loop in sp_DataReceived.
+            // Resetting to "" is the signal that releases the waiting loops in sp_DataReceived
+            // and SocketDataReceived.
             rxFrame = "";
         }
 
