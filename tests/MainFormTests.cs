@@ -79,6 +79,13 @@ namespace Terminal.Tests
                     rt.AppendText("dir\n");
                     Ui.Key(rt, '\r');
                     Assert.True(Ui.WaitFor(() => peer.Received.EndsWith("hello\rdir\r")), peer.Received);
+
+                    // Under Mono the newline of Enter comes after its KeyPress.
+                    Ui.Type(rt, "first\r");
+                    Assert.True(Ui.WaitFor(() => peer.Received.EndsWith("dir\rfirst\r")), peer.Received);
+                    rt.AppendText("\n");
+                    Ui.Type(rt, "second\r");
+                    Assert.True(Ui.WaitFor(() => peer.Received.EndsWith("first\rsecond\r")), peer.Received);
                 }, Tcp(peer, "SendMode", 1, "AppendLinefeedAtTransmitt", false));
             }
         }
@@ -197,11 +204,11 @@ namespace Terminal.Tests
                 ToolStripButton prev = Get<ToolStripButton>(form, "toolStripButtonSearchPrev");
                 rt.Text = "ERROR a error b ERROR c";
                 next.PerformClick();
-                Assert.Equal(0, Get<int>(form, "lastFindIdx"));
+                Assert.Equal(new[] { 0, 5 }, new[] { rt.SelectionStart, rt.SelectionLength });
                 next.PerformClick();
-                Assert.Equal(16, Get<int>(form, "lastFindIdx"));
+                Assert.Equal(new[] { 16, 5 }, new[] { rt.SelectionStart, rt.SelectionLength });
                 prev.PerformClick();
-                Assert.Equal(0, Get<int>(form, "lastFindIdx"));
+                Assert.Equal(new[] { 0, 5 }, new[] { rt.SelectionStart, rt.SelectionLength });
 
                 Get<ToolStripTextBox>(form, "toolStripSearchTextBox").Text = "b";
                 Assert.Equal("b", Ui.Setting("FindString"));
@@ -216,7 +223,7 @@ namespace Terminal.Tests
                 next = Get<ToolStripButton>(form, "toolStripButtonSearchNext");
                 next.PerformClick();
                 next.PerformClick();
-                Assert.Equal(8, Get<int>(form, "lastFindIdx"));
+                Assert.Equal("error", rt.SelectedText);
             });
         }
 
@@ -411,23 +418,26 @@ namespace Terminal.Tests
         [Fact]
         public void WindowAndSendLineSettingsSurviveARestart()
         {
-            Ui.Run(() =>
-            {
-                MainForm form = Ui.Start();
-                form.SetBounds(40, 50, 900, 700);
-                Ui.Call(Get<CheckBox>(form, "checkBoxClearAfterSend"), "OnClick", EventArgs.Empty);
-                Ui.Call(Get<CheckBox>(form, "checkBoxCapitalLetterOnly"), "OnClick", EventArgs.Empty);
-                Get<ToolStripButton>(form, "toolStripButtonShowAdvancedOptions").PerformClick();
-                Get<ToolStripButton>(form, "toolStripButtonHistoryC").PerformClick();
-                form.Close();
+            using (TcpPeer peer = new TcpPeer())
+                Ui.Run(() =>
+                {
+                    MainForm form = Ui.Start();
+                    form.SetBounds(40, 50, 900, 700);
+                    Ui.Call(Get<CheckBox>(form, "checkBoxClearAfterSend"), "OnClick", EventArgs.Empty);
+                    Ui.Call(Get<CheckBox>(form, "checkBoxCapitalLetterOnly"), "OnClick", EventArgs.Empty);
+                    Get<ToolStripButton>(form, "toolStripButtonShowAdvancedOptions").PerformClick();
+                    Get<ToolStripButton>(form, "toolStripButtonHistoryC").PerformClick();
+                    form.Close();
 
-                form = Ui.Start();
-                Assert.Equal(new System.Drawing.Rectangle(40, 50, 900, 700), form.Bounds);
-                Assert.False(Get<CheckBox>(form, "checkBoxClearAfterSend").Checked);
-                Assert.True(Get<CheckBox>(form, "checkBoxCapitalLetterOnly").Checked);
-                Assert.False(Get<SplitContainer>(form, "splitContainerRTBoxes").Panel2Collapsed);
-                Assert.True(Get<ToolStripButton>(form, "toolStripButtonHistoryC").Checked);
-            });
+                    form = Ui.Start();
+                    Assert.Equal(new System.Drawing.Rectangle(40, 50, 900, 700), form.Bounds);
+                    Assert.False(Get<CheckBox>(form, "checkBoxClearAfterSend").Checked);
+                    Assert.True(Get<CheckBox>(form, "checkBoxCapitalLetterOnly").Checked);
+                    Assert.False(Get<SplitContainer>(form, "splitContainerRTBoxes").Panel2Collapsed);
+                    Assert.True(Get<ToolStripButton>(form, "toolStripButtonHistoryC").Checked);
+                    Ui.Type(Get<TextBox>(form, "textBoxSendLine"), "up\r");
+                    Assert.True(Ui.WaitFor(() => peer.Received == "UP\r\n"), peer.Received);
+                }, Tcp(peer, "SendMode", 1));
         }
 
         [Fact]

@@ -123,13 +123,14 @@ namespace Terminal.Tests
 
         /// <summary>
         /// Types into a text box: each key is raised through OnKeyPress, and a printable key
-        /// that no handler took lands in the box, as a real key does after its KeyPress.
+        /// that no handler took lands at the caret in the box's CharacterCasing, as a real key
+        /// does after its KeyPress.
         /// </summary>
         public static void Type(TextBoxBase box, string text)
         {
             foreach (char c in text)
                 if (!Key(box, c).Handled && c >= ' ')
-                    box.AppendText(c.ToString());
+                    box.SelectedText = c.ToString();
         }
 
         public static void MouseDown(Control control)

@@ -196,7 +196,9 @@ namespace Terminal
             isCapitalLetterOnly = Convert.ToBoolean(LoadFromRegistry("CapitalLetterOnly", "false"));
 
             checkBoxClearAfterSend.Checked = isClearAfterSend;
-            checkBoxCapitalLetterOnly.Checked = isCapitalLetterOnly;
+            // Set through CheckState, whose change raises CheckStateChanged everywhere (Mono's
+            // Checked setter does not), so the send line's casing follows the stored state.
+            checkBoxCapitalLetterOnly.CheckState = isCapitalLetterOnly ? CheckState.Checked : CheckState.Unchecked;
 
             isShowAdvancedOptions = Convert.ToBoolean(LoadFromRegistry("ShowAdvancedOptions", "false"));
 
@@ -1255,14 +1257,16 @@ namespace Terminal
                         {
                             if (e.KeyChar == '\r')
                             {
+                                // Line mode in the terminal sends the typed line: the one that
+                                // holds the char before the caret. On Windows the Enter key has
+                                // already moved the caret to a new line, under Mono the newline
+                                // follows KeyPress. curLine is the line after the typed one. Both
+                                // are taken before OpenConnection may append an error message.
+                                Int32 pos = rt.SelectionStart - 1;
+                                Int32 curLine = rt.GetLineFromCharIndex(pos) + 1;
+
                                 OpenConnection();
 
-                                // Line mode in the terminal sends the line above the caret,
-                                // because the Enter key has already moved the caret to a new line.
-                                Int32 pos = rt.GetFirstCharIndexOfCurrentLine();
-                                Int32 curLine = rt.GetLineFromCharIndex(pos);
-
-                                // On the first line there is no earlier line, so nothing is sent.
                                 if (curLine > 0)
                                 {
                                     txBuff.Length = 0;
@@ -1303,10 +1307,10 @@ namespace Terminal
                         {
                             if (e.KeyChar == '\r')
                             {
-                                OpenConnection();
+                                Int32 pos = rt.SelectionStart - 1;
+                                Int32 curLine = rt.GetLineFromCharIndex(pos) + 1;
 
-                                Int32 pos = rt.GetFirstCharIndexOfCurrentLine();
-                                Int32 curLine = rt.GetLineFromCharIndex(pos);
+                                OpenConnection();
 
                                 if (curLine > 0)
                                 {
@@ -1828,6 +1832,13 @@ namespace Terminal
                     {
                         lastFindIdx = rt.Find(findString, 0, lastFindIdx, RichTextBoxFinds.Reverse);
                     }
+
+                    // Selects the match, as Find itself does on Windows. Mono's Find only returns
+                    // its index.
+                    if (lastFindIdx >= 0)
+                    {
+                        rt.Select(lastFindIdx, findString.Length);
+                    }
                 }
                 else
                 {
@@ -1866,6 +1877,13 @@ namespace Terminal
                     else
                     {
                         lastFindIdx = rt.Find(findString, lastFindIdx, rt.TextLength - 1, RichTextBoxFinds.None);
+                    }
+
+                    // Selects the match, as Find itself does on Windows. Mono's Find only returns
+                    // its index.
+                    if (lastFindIdx >= 0)
+                    {
+                        rt.Select(lastFindIdx, findString.Length);
                     }
                 }
                 else
