@@ -441,6 +441,16 @@ namespace Terminal.Tests
         }
 
         [Fact]
+        public void WindowStoredOffTheScreenOpensAtTheDefaultPlaceAndSize()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = Ui.Start();
+                Assert.Equal(new System.Drawing.Rectangle(10, 10, 1024, 768), form.Bounds);
+            }, "MainFormLeft", 1200, "MainFormTop", 850);
+        }
+
+        [Fact]
         public void TerminalKeepsAtMostTheBufferLines()
         {
             using (TcpPeer peer = new TcpPeer())

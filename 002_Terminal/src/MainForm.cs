@@ -273,6 +273,16 @@ namespace Terminal
             this.Top = LoadFromRegistry(this.Name + "Top", defaultWindowPosTop);
             this.Width = LoadFromRegistry(this.Name + "Width", defaultWindowPosWidth);
             this.Height = LoadFromRegistry(this.Name + "Height", defaultWindowPosHeight);
+
+            // A window stored outside the viewable screen area, for example on a screen that is
+            // gone, opens at the default position and size instead.
+            if (!isWindowPlacingValid(this, (Int16)this.Width, (Int16)this.Height))
+            {
+                this.Left = defaultWindowPosLeft;
+                this.Top = defaultWindowPosTop;
+                this.Width = defaultWindowPosWidth;
+                this.Height = defaultWindowPosHeight;
+            }
         }
 
 
