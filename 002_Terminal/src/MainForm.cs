@@ -1270,28 +1270,24 @@ namespace Terminal
                                 // Line mode in the terminal sends the typed line: the one that
                                 // holds the char before the caret. On Windows the Enter key has
                                 // already moved the caret to a new line, under Mono the newline
-                                // follows KeyPress. curLine is the line after the typed one. Both
-                                // are taken before OpenConnection may append an error message.
-                                Int32 pos = rt.SelectionStart - 1;
-                                Int32 curLine = rt.GetLineFromCharIndex(pos) + 1;
+                                // follows KeyPress. It is taken before OpenConnection may append
+                                // an error message.
+                                Int32 curLine = rt.GetLineFromCharIndex(rt.SelectionStart - 1);
 
                                 OpenConnection();
 
-                                if (curLine > 0)
-                                {
-                                    txBuff.Length = 0;
-                                    tsslLastString.Text = rt.Lines[curLine - 1];
+                                txBuff.Length = 0;
+                                tsslLastString.Text = rt.Lines[curLine];
 
-                                    txBuff.Append(tsslLastString.Text);
-                                    // Line modes always end with CR. LF is added only when
-                                    // appendLinefeedAtTransmitt is set.
-                                    txBuff.Append('\r');
-                                    if (appendLinefeedAtTransmitt)
-                                    {
-                                        txBuff.Append('\n');
-                                    }
-                                    Send(txBuff.ToString());
+                                txBuff.Append(tsslLastString.Text);
+                                // Line modes always end with CR. LF is added only when
+                                // appendLinefeedAtTransmitt is set.
+                                txBuff.Append('\r');
+                                if (appendLinefeedAtTransmitt)
+                                {
+                                    txBuff.Append('\n');
                                 }
+                                Send(txBuff.ToString());
                             }
                             break;
                         }
@@ -1317,27 +1313,23 @@ namespace Terminal
                         {
                             if (e.KeyChar == '\r')
                             {
-                                Int32 pos = rt.SelectionStart - 1;
-                                Int32 curLine = rt.GetLineFromCharIndex(pos) + 1;
+                                Int32 curLine = rt.GetLineFromCharIndex(rt.SelectionStart - 1);
 
                                 OpenConnection();
 
-                                if (curLine > 0)
+                                txBuff.Length = 0;
+                                tsslLastString.Text = rt.Lines[curLine];
+
+                                txBuff.Append(tsslLastString.Text);
+                                txBuff.Append('\r');
+                                if (appendLinefeedAtTransmitt)
                                 {
-                                    txBuff.Length = 0;
-                                    tsslLastString.Text = rt.Lines[curLine - 1];
-
-                                    txBuff.Append(tsslLastString.Text);
-                                    txBuff.Append('\r');
-                                    if (appendLinefeedAtTransmitt)
-                                    {
-                                        txBuff.Append('\n');
-                                    }
-                                    Send(txBuff.ToString());
-
-                                    timerLineAutoClose.Interval = lineAutoCloseDelay;
-                                    timerLineAutoClose.Start();
+                                    txBuff.Append('\n');
                                 }
+                                Send(txBuff.ToString());
+
+                                timerLineAutoClose.Interval = lineAutoCloseDelay;
+                                timerLineAutoClose.Start();
                             }
                             break;
                         }
