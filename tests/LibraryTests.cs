@@ -18,7 +18,7 @@ namespace Terminal.Tests
                 IpTextBox ip = new IpTextBox();
                 form.Controls.Add(ip);
                 form.Show();
-                TextBox tb0 = Ui.Get<TextBox>(ip, "tb0"), tb1 = Ui.Get<TextBox>(ip, "tb1");
+                TextBox tb0 = Ui.Get<TextBox>(ip, "tb0"), tb1 = Ui.Get<TextBox>(ip, "tb1"), tb2 = Ui.Get<TextBox>(ip, "tb2");
 
                 Assert.Equal('\0', Ui.Key(tb0, 'a').KeyChar);
                 Assert.Equal('7', Ui.Key(tb0, '7').KeyChar);
@@ -37,6 +37,12 @@ namespace Terminal.Tests
                 Assert.True(answered());
                 Assert.Contains("300 is out of range!", shown);
                 Assert.Equal("255", tb1.Text);
+
+                answered = Ui.Answer(box => { shown = Ui.MessageText(box); box.Close(); }, form);
+                tb2.Text = "1x";
+                Assert.True(answered(), "pasted text that is no number is out of range");
+                Assert.Contains("1x is out of range!", shown);
+                Assert.Equal("255", tb2.Text);
 
                 ip.Text = "10.0.0.1";
                 Assert.Equal("10.0.0.1", ip.Text);

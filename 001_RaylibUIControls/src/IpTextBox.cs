@@ -326,11 +326,11 @@ namespace Raylib.UI.Controls
 			{
 				s.Text = "0";
 			}
-			// Text is digits only by way of the key filter, so the parse fails only on pasted
-			// text.
-			int v = Convert.ToInt32(s.Text);
+			// Text is digits only by way of the key filter; pasted text that is no number is out
+			// of range too.
+			int v;
 
-			if (v < 0 || v > 255)
+			if (!Int32.TryParse(s.Text, out v) || v < 0 || v > 255)
 			{
 				System.Windows.Forms.MessageBox.Show(String.Format(Msg.VALUE_OUT_OF_RANGE, s.Text));
 				// Writing "255" and selecting all three characters lets the next digit replace it
