@@ -178,13 +178,16 @@ namespace Terminal
                     input.Write(buffer, 0, (int)n);
                     Monitor.PulseAll(input);
                 }
+                // A read that holds the end-of-file byte 0x1A is raised as Eof, as SerialPort
+                // does, and any other as Chars.
+                SerialData eventType = Array.IndexOf(buffer, (byte)0x1A, 0, (int)n) >= 0 ? SerialData.Eof : SerialData.Chars;
                 // Raised on the thread pool, as SerialPort does, so a handler that waits in
                 // ReadLine does not hold up this reader.
                 ThreadPool.QueueUserWorkItem(delegate
                 {
                     SerialDataReceivedEventHandler handler = DataReceived;
                     if (handler != null && IsOpen)
-                        handler(this, CreateEventArgs(SerialData.Chars));
+                        handler(this, CreateEventArgs(eventType));
                 });
             }
         }

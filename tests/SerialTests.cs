@@ -29,8 +29,20 @@ namespace Terminal.Tests
                     rt.Select(rt.Text.IndexOf("hello"), 5);
                     Assert.Equal(Color.FromArgb(0, 176, 176).ToArgb(), rt.SelectionColor.ToArgb());
 
+                    // A line with the end-of-file byte, and the lines after it, are shown.
+                    device.Send("bye\x1A\r");
+                    device.Send("after\r");
+                    Assert.True(Ui.WaitFor(() => rt.Text.Contains("after")), rt.Text);
+
+                    // Closing while a line is only half received, then opening again.
+                    device.Send("half");
+                    Ui.Pump(200);
                     Ui.Get<ToolStripButton>(form, "tsbClose").PerformClick();
                     Assert.True(open.Enabled);
+                    Ui.Pump(300);
+                    open.PerformClick();
+                    device.Send("again\r");
+                    Assert.True(Ui.WaitFor(() => rt.Text.Contains("again")), rt.Text);
                 });
         }
 

@@ -892,7 +892,11 @@ namespace Terminal
         /// </summary>
         private void sp_ErrorReceived(object sender, SerialErrorReceivedEventArgs e)
         {
-            rtLog.AppendText(e.EventType.ToString());
+            // Raised on a worker thread, so the log is written on the UI thread.
+            BeginInvoke(new MethodInvoker(delegate
+            {
+                rtLog.AppendText(e.EventType.ToString());
+            }));
         }
 
         /// <summary>
@@ -1039,10 +1043,12 @@ namespace Terminal
             receiveMutex.WaitOne();
 
             // Drains every complete line already buffered in one event, because with
-            // ReceivedBytesThreshold = 1 several lines can build up before the handler runs.
-            while (serialPort.IsOpen == true && serialPort.BytesToRead > 0)
+            // ReceivedBytesThreshold = 1 several lines can build up before the handler runs. Ends
+            // when CloseConnection has closed the port and set it to null meanwhile.
+            while (serialPort != null && serialPort.IsOpen == true && serialPort.BytesToRead > 0)
             {
-                if (e.EventType == SerialData.Chars)
+                // A line that holds the end-of-file byte arrives as Eof, and is read as any other.
+                if (e.EventType == SerialData.Chars || e.EventType == SerialData.Eof)
                 {
                     // Clears the buffer for each line, so rxFrame carries exactly one received
                     // line plus the newline that AppendLine adds.
