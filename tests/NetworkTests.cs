@@ -42,9 +42,8 @@ namespace Terminal.Tests
                     BurstShowsAsSent(peer, rt);
 
                     peer.Hangup();
-                    Ui.Pump(300);
-                    Ui.Get<ToolStripButton>(form, "tsbClose").PerformClick();
-                    Assert.True(Ui.Get<ToolStripButton>(form, "tsbOpen").Enabled);
+                    Assert.True(Ui.WaitFor(() => Ui.Get<ToolStripButton>(form, "tsbOpen").Enabled), "the peer's close closes the connection");
+                    Assert.False(Ui.Get<ToolStripButton>(form, "tsbClose").Enabled);
                 }, "CommunicationMode", 1, "IpAddress", "127.0.0.1", "IpPort", peer.Port);
         }
 

@@ -605,6 +605,7 @@ namespace Terminal
                             }
                             catch (SocketException ex)
                             {
+                                tcpSocket.Close();
                                 showMessageInRTB(this, ex.Message);
                             }
                         }
@@ -636,6 +637,7 @@ namespace Terminal
                             }
                             catch (SocketException ex)
                             {
+                                udpSocket.Close();
                                 showMessageInRTB(this, ex.Message);
                             }
                         }
@@ -776,10 +778,14 @@ namespace Terminal
                 try
                 {
                     // EndReceive returns 0 when the peer has closed the TCP stream. Returning here
-                    // ends the receive loop, because WaitForDataTcp is not called again.
+                    // ends the receive loop, because WaitForDataTcp is not called again, and the
+                    // connection is closed on the UI thread.
                     charLen = tcpSocket.EndReceive(asyn);
                     if (charLen == 0)
+                    {
+                        BeginInvoke(new MethodInvoker(CloseConnection));
                         return;
+                    }
                     char[] chars = new char[charLen];
 
                     // Decodes with code page 28591 (ISO-8859-1), which maps each byte 0..255 to
