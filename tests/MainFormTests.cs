@@ -295,6 +295,14 @@ namespace Terminal.Tests
                     form = Ui.Start();
                     Assert.True(Get<ToolStripButton>(form, "toolStripButtonHistoryB").Checked);
                     Assert.Equal(new object[] { "kept in b" }, Get<ListBox>(form, "listBoxHistory").Items.Cast<object>());
+
+                    // A session that never shows the history keeps it.
+                    Get<ToolStripButton>(form, "toolStripButtonShowAdvancedOptions").PerformClick();
+                    form.Close();
+                    Ui.Start().Close();
+                    form = Ui.Start();
+                    Get<ToolStripButton>(form, "toolStripButtonShowAdvancedOptions").PerformClick();
+                    Assert.Equal(new object[] { "kept in b" }, Get<ListBox>(form, "listBoxHistory").Items.Cast<object>());
                 }, Tcp(peer, "SendMode", 1));
         }
 

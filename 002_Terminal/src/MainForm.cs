@@ -102,6 +102,7 @@ namespace Terminal
         bool isCapitalLetterOnly = false;
 
         bool isShowAdvancedOptions = false;
+        bool isHistoryLoaded = false;
         bool isEntryFromHistory = false;
 
         StreamWriter sw;
@@ -223,9 +224,10 @@ namespace Terminal
 
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (listBoxHistory != null)
+            if (isHistoryLoaded)
             {
-                // Stores the current history list before closing.
+                // Stores the current history list before closing. A list that was never loaded
+                // from its file is not stored, so it does not overwrite the saved history.
                 saveLastHistory();
             }
         }
@@ -2909,6 +2911,7 @@ namespace Terminal
                 {
                     // An empty file is created here, so the next switch finds a file to load.
                     System.IO.File.CreateText(pathFilename).Close();
+                    isHistoryLoaded = true;
                     return;
                 }
 
@@ -2919,6 +2922,7 @@ namespace Terminal
                         listBoxHistory.Items.Add(line);
                     }
                 }
+                isHistoryLoaded = true;
             }
             catch
             {
@@ -2974,7 +2978,6 @@ namespace Terminal
                 if (!System.IO.File.Exists(pathFilename))
                 {
                     System.IO.File.CreateText(pathFilename).Close();
-                    return;
                 }
 
                 // Rewrites the whole file with the current list, one item per line.
